@@ -1,0 +1,12 @@
+// 替身：厂商的用户中心与授权 SDK（RENSATRAComLibrary）及其授权服务器；只含程序调用的成员。
+namespace RENSATRAComLibrary.Enumeration
+{
+    /// <summary>
+    /// 服务器位置
+    /// </summary>
+    public enum EnumerationServerLoc
+    {
+        Official,
+        Independence
+    }
+}
