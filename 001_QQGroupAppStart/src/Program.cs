@@ -76,7 +76,7 @@ namespace QQGroup.AppStart
                 Version vs = os.Version;
                 Version vs0 = new Version("6.2");
 
-                if (SysPath.Substring(0, 3) == curDir.Substring(0, 3) && vs.CompareTo(vs0) >= 0)
+                if (SysPath.StartsWith(curDir.Substring(0, 3)) && vs.CompareTo(vs0) >= 0)
                 {
                     if (MessageBox.Show("检测到您的软件在系统盘下运行，可能会导致部分功能失效。若出现这种情况，请将软件文件夹移动到非系统盘下使用！是否继续运行", "检测到您的软件在系统盘下运行", MessageBoxButtons.YesNo) == DialogResult.No)
                     {
