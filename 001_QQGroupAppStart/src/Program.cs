@@ -312,9 +312,12 @@ namespace QQGroup.AppStart
                 {
                     Console.WriteLine(ex.Message);
                 }
-                File.WriteAllText(Application.StartupPath + "\\ExecutablePath.txt", Application.ExecutablePath, Encoding.UTF8);
-                Process.Start(Application.StartupPath + "\\启动程序.exe", String.Join(" ", args));
-                Environment.Exit(0);
+                if (File.Exists(Application.StartupPath + "\\启动程序.exe"))
+                {
+                    File.WriteAllText(Application.StartupPath + "\\ExecutablePath.txt", Application.ExecutablePath, Encoding.UTF8);
+                    Process.Start(Application.StartupPath + "\\启动程序.exe", String.Join(" ", args));
+                    Environment.Exit(0);
+                }
             }
 
             if (File.Exists(Application.StartupPath + "\\ExecutablePath.txt"))
