@@ -14,7 +14,7 @@ namespace Tests
         [Fact]
         public void ConvertsOldVersionFile()
         {
-            String Built = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_QQGroupAppStart/bin/Debug/net48"));
+            String Built = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../QQGroupAppStart/bin/Debug/net48"));
             String Dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "app");
             if (Directory.Exists(Dir))
             {
