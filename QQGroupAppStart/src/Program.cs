@@ -274,7 +274,7 @@ namespace QQGroup.AppStart
             {
                 Int64 Lenght = Math.Abs((ServerTime - DateTime.Now).Ticks);
 
-                if (Lenght / 10000000 >= 86400)
+                if (Lenght / TimeSpan.TicksPerSecond >= 86400)
                 {
                     MsgBox.Show(MsgBox.MsgBoxType.MsgOK, null, "软件检测到您的系统时间异常。\n这可能会造成您使用软件时发生未知错误，造成软件无法正常使用。\n点击确定后软件将自动帮助你校对系统时间。\n若360等杀毒软件拦截，请允许操作，以便软件可以正常使用！！！");
                     Time.SetDate(ServerTime);
