@@ -67,8 +67,8 @@ namespace QQGroup.AppStart
             {
                 #region 判断是否是在系统盘
 
-                string SysPath = Environment.SystemDirectory.ToString();//获取系统目录
-                string curDir = Application.StartupPath.ToString(); //获取程序运行目录
+                string SysPath = Environment.SystemDirectory;//获取系统目录
+                string curDir = Application.StartupPath; //获取程序运行目录
 
                 //获取系统对象
                 OperatingSystem os = Environment.OSVersion;
@@ -108,7 +108,7 @@ namespace QQGroup.AppStart
                     String[] LoginData = UnBase64String.Split(',');
                     User_UID = LoginData[0];
                     User_PWD = LoginData[1];
-                    loginCheck = (LoginData[2] == "1" ? true : false);
+                    loginCheck = LoginData[2] == "1";
                 }
 
                 #endregion
